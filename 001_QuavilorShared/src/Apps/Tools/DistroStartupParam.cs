@@ -1,0 +1,7 @@
+namespace Quavilor.Shared.Apps.Tools
+{
+    public enum DistroStartupParam : int
+    {
+        Install = 0
+    }
+}
