@@ -47,7 +47,7 @@ namespace DalbeRex.Tool.Helpers
         /// </summary>
         public static async Task<bool> ReadSetupAsync()
         {
-            var json = await Program.Logic.OptionsManager.GetOptionsAsync(ApplicationEnum.ToolVisual);
+            var json = await Program.Logic.OptionsManager.GetOptionsAsync(ApplicationEnum.QuavilorTool);
             if (json == null)
             {
                 return false;
@@ -77,7 +77,7 @@ namespace DalbeRex.Tool.Helpers
             string json = string.Empty;
             ObjectSerializers.WriteToString(ref json, _dto);
 
-            return await Program.Logic.OptionsManager.SetOptionsAsync(ApplicationEnum.ToolVisual, json);
+            return await Program.Logic.OptionsManager.SetOptionsAsync(ApplicationEnum.QuavilorTool, json);
         }
     }
 }

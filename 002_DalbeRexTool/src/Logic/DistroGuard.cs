@@ -26,8 +26,8 @@ namespace DalbeRex.Tool.Logic
         private void QueryRequieredDistros(out InstalledDistroInfo quavilorCom, out InstalledDistroInfo quavilorXlAddIn)
         {
             var dists = InstalledDistros.Infos;
-            quavilorCom = dists.SingleOrDefault(i => i.ApplicationEnum == ApplicationEnum.QuavilorCom);
-            quavilorXlAddIn = dists.SingleOrDefault(i => i.ApplicationEnum == ApplicationEnum.QuavilorXlAddIn);
+            quavilorCom = dists.SingleOrDefault(i => i.ApplicationEnum == ApplicationEnum.QuavilorComDll);
+            quavilorXlAddIn = dists.SingleOrDefault(i => i.ApplicationEnum == ApplicationEnum.QuavilorExcelAddIn);
         }
 
         /// <summary>

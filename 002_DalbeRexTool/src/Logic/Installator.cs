@@ -88,7 +88,7 @@ namespace DalbeRex.Tool.Logic
 
                     switch (dist.ApplicationEnum)
                     {
-                        case ApplicationEnum.QuavilorCom:
+                        case ApplicationEnum.QuavilorComDll:
                             bool in64;
                             string _1, __1;
                             // Only the bitness result is used.
@@ -136,7 +136,7 @@ namespace DalbeRex.Tool.Logic
                                 File.Move(pathQuavilorDistTlb64, pathQuavilorDistTlb);
                             }
                             break;
-                        case ApplicationEnum.QuavilorXlAddIn:
+                        case ApplicationEnum.QuavilorExcelAddIn:
                             string curditroPath = PathProvider.GetDistroInstallPath(dist.ApplicationEnum);
                             string pathToSetupExe = Path.Combine(curditroPath, @"setup.exe");
                             string addInName = EnumHelper.GetApplicationNameInProgramsAndFunctions(dist.ApplicationEnum);

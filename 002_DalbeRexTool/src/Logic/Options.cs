@@ -1,6 +1,6 @@
 using DalbeRex.Tool.Helpers;
 
-namespace DalbeRex.Tool.Logic
+namespace DalbeRex.Tool.Helpers
 {
     /// <summary>
     /// Process-wide settings. The FTP flags default to true; the others default to false.

@@ -293,16 +293,16 @@ namespace DalbeRex.Tool.Logic
 
         private string getDllFullPath()
         {
-            return Path.Combine(PathProvider.GetDistroInstallPath(ApplicationEnum.DalbeRex), "DalbeRex.dll");
+            return Path.Combine(PathProvider.GetDistroInstallPath(ApplicationEnum.QuavilorComDll), "DalbeRex.dll");
         }
         private string getTlbFullPath()
         {
-            return Path.Combine(PathProvider.GetDistroInstallPath(ApplicationEnum.DalbeRex), "DalbeRex.tlb");
+            return Path.Combine(PathProvider.GetDistroInstallPath(ApplicationEnum.QuavilorComDll), "DalbeRex.tlb");
         }
         private string getResourceFullpath(string resourceName)
         {
-            // Extracted resources go under the Reseller install path, not the DalbeRex one.
-            return Path.Combine(PathProvider.GetDistroInstallPath(ApplicationEnum.Reseller), resourceName);
+            // Extracted resources go under the tool's install path, not the COM library's one.
+            return Path.Combine(PathProvider.GetDistroInstallPath(ApplicationEnum.QuavilorTool), resourceName);
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace DalbeRex.Tool.Logic
         /// </summary>
         private string getresourceUnzipPath()
         {
-            return Path.Combine(PathProvider.GetDistroInstallPath(ApplicationEnum.DalbeRex));
+            return Path.Combine(PathProvider.GetDistroInstallPath(ApplicationEnum.QuavilorComDll));
         }
 
         private void log(string msg)
