@@ -7,8 +7,12 @@ export MONO_IOMAP=all
 dotnet build DalbeRex.slnx -nologo -v q || exit 1
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+mono stubs/LicenseService/bin/Debug/net48/LicenseService.exe 5087 > /dev/null &
+license_service=$!
+trap 'kill $license_service 2>/dev/null' EXIT
+for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5087) 2>/dev/null && break; sleep 0.2; done
 out=$(mktemp)
-xvfb-run -a mono "$runner" tests/DalbeRex.Tests/bin/Debug/net48/DalbeRex.Tests.dll -noappdomain -parallel none | tee "$out"
+xvfb-run -a mono "$runner" tests/DalbeRex.Tests/bin/Debug/net48/DalbeRex.Tests.dll -parallel none | tee "$out"
 code=${PIPESTATUS[0]}
 summary=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' "$out" | tail -n 1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
