@@ -9,8 +9,12 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 mono stubs/LicenseService/bin/Debug/net48/LicenseService.exe 5087 > /dev/null &
 license_service=$!
-trap 'kill $license_service 2>/dev/null' EXIT
-for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5087) 2>/dev/null && break; sleep 0.2; done
+mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe NORTEZO 14330 > /dev/null &
+sql_server=$!
+trap 'kill $license_service $sql_server 2>/dev/null' EXIT
+for port in 5087 14330; do
+    for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
+done
 out=$(mktemp)
 xvfb-run -a mono "$runner" tests/DalbeRex.Tests/bin/Debug/net48/DalbeRex.Tests.dll -parallel none | tee "$out"
 code=${PIPESTATUS[0]}
