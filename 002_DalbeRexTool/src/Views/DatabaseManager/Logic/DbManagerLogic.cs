@@ -165,10 +165,11 @@ namespace DalbeRex.Tool.Views.DatabaseManager.Logic
         }
 
         /// <summary>
-        /// The Shared directory must already exist; File.WriteAllText does not create it.
+        /// Creates the Shared directory when it is missing; the firewall script is written there too.
         /// </summary>
         public static void DumpIniToTempFile(SqlServerVersions version, string ini)
         {
+            Directory.CreateDirectory(DbPathHelper.SharedPath);
             File.WriteAllText(DbManagerLogic.GetIniTempFilePath(version), ini);
         }
 
