@@ -26,7 +26,7 @@ namespace DalbeRex.Tests.DatabaseManager
             RunSetup(DbManagerLogic.GenerateUninstallIni(SqlServerVersions.Version2017));
         }
 
-        private static void RunSetup(string ini)
+        internal static void RunSetup(string ini)
         {
             var iniPath = Path.GetTempFileName();
             File.WriteAllText(iniPath, ini);
