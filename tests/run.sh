@@ -11,8 +11,10 @@ mono stubs/LicenseService/bin/Debug/net48/LicenseService.exe 5087 > /dev/null &
 license_service=$!
 mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe NORTEZO 14330 > /dev/null &
 sql_server=$!
-trap 'kill $license_service $sql_server 2>/dev/null' EXIT
-for port in 5087 14330; do
+/usr/bin/python3 stubs/PartnerFtps/partner_ftps.py 2121 /srv/partner-ftps > /dev/null 2>&1 &
+partner_ftps=$!
+trap 'kill $license_service $sql_server $partner_ftps 2>/dev/null' EXIT
+for port in 5087 14330 2121; do
     for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
 done
 out=$(mktemp)

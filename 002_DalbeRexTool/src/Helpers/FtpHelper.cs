@@ -12,7 +12,7 @@ namespace DalbeRex.Tool.Helpers
 {
     public class FtpHelper
     {
-        private readonly string _ftpUrl = "ftp://203.0.113.10/";
+        private readonly string _ftpUrl = System.Configuration.ConfigurationManager.AppSettings["PartnerFtpUrl"] ?? "ftp://203.0.113.10/";
         private readonly string _ftpUserName = "ftp-partner";
         private readonly string _ftpPwd = "<FTP_PASSWORD>";
         private readonly string _ftpCertSubj = "CN=*.files.example";
@@ -294,11 +294,10 @@ namespace DalbeRex.Tool.Helpers
                                 // Progress is reported before each entry, so the value runs from 0
                                 // to total-1 during extraction.
                                 fireProgress(FtpHelperAction.Extracting, i, total);
-                                // ZipArchiveEntry.Name holds only the file-name part, so entryDir
-                                // comes out empty and each entry is written directly under
-                                // localDestinationExtractPath.
-                                var entryDir = Path.GetDirectoryName(entry.Name).ToLower();
-                                var entryFileName = Path.GetFileName(entry.Name);
+                                // ZipArchiveEntry.FullName holds the entry's path inside the
+                                // archive, so its folders are kept under localDestinationExtractPath.
+                                var entryDir = Path.GetDirectoryName(entry.FullName).ToLower();
+                                var entryFileName = Path.GetFileName(entry.FullName);
                                 var entryFilePath = Path.Combine(localDestinationExtractPath, entryDir, entryFileName);
 
                                 extractFile(entryFilePath, entry, true);

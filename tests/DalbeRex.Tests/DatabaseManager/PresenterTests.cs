@@ -25,6 +25,7 @@ namespace DalbeRex.Tests.DatabaseManager
         [Fact]
         public void InstallRunsSetupAndLeavesTheInstanceInstalled()
         {
+            SqlInstanceFixture.RunSetup(DbManagerLogic.GenerateUninstallIni(SqlServerVersions.Version2017));
             var setupPath = DbManagerLogic.GetSqlLocalSetupExePath(SqlServerVersions.Version2017);
             Directory.CreateDirectory(Path.GetDirectoryName(setupPath));
             File.Copy(Path.Combine(SqlInstanceFixture.StubsPath, "SqlSetup", "bin", "Debug", "net48", "setup.exe"), setupPath, true);
