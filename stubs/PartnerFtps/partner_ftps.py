@@ -70,6 +70,7 @@ def main():
     root = sys.argv[2] if len(sys.argv) > 2 else "/srv/partner-ftps"
     state = os.path.expanduser("~/.partner-ftps")
     os.makedirs(state, exist_ok=True)
+    os.makedirs(root, exist_ok=True)
     with zipfile.ZipFile(os.path.join(root, "SQLEXPR_x64_ENU_2017.zip"), "w") as archive:
         archive.write(SETUP_EXE, "setup.exe")
 
