@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DalbeRex.Tool.Helpers;
 using DalbeRex.Tool.Model;
 using DalbeRex.Tool.Views;
+using DalbeRex.Tool.Views.DatabaseManager;
 using Quavilor.Shared;
 using Xunit;
 
@@ -39,6 +40,15 @@ namespace DalbeRex.Tests.Tool
             {
                 SetupHelper.Setup.InstalledDistros.Infos.Clear();
                 await SetupHelper.WriteSetupAsync();
+            }
+        }
+
+        [Fact]
+        public void DatabaseManagerShowsTheBrowseButtonImage()
+        {
+            using (var form = new UFDatabaseManager())
+            {
+                Assert.NotNull(((Button)form.Controls.Find("buttonBrowseDbScript", true)[0]).Image);
             }
         }
     }
