@@ -609,10 +609,10 @@ namespace DalbeRex.Tool.Views.DatabaseManager
             Task.Factory.StartNew(() =>
             {
                 _view.SetTabInfoUninstall("Usuwanie bazy danych...");
-                _view.InstallConsoleText = "Usuwanie bazy danych..." + Environment.NewLine;
+                _view.UninstallConsoleText = "Usuwanie bazy danych..." + Environment.NewLine;
                 if (!DbManagerLogic.TryDrop(_saPwd, databaseName))
                 {
-                    _view.InstallConsoleText += "Nie można usunąć bazy danych" + Environment.NewLine;
+                    _view.UninstallConsoleText += "Nie można usunąć bazy danych" + Environment.NewLine;
                     if (Dialogs.YesNoCancelMsg("Odinstalowanie", "Usunięcie bazy danych nie powiodło się. Czy chcesz kontynuować?") != DialogResult.Yes)
                     {
                         _isWorking = false;
@@ -622,7 +622,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager
 
                 ////---------------------------------------------------
 
-                _view.InstallConsoleText += "Usunięto bazę dancyh" + Environment.NewLine +
+                _view.UninstallConsoleText += "Usunięto bazę dancyh" + Environment.NewLine +
                                             "Oczekiwanie na odinstalowanie silnika bazy danych..." + Environment.NewLine;
                 _view.SetTabInfoUninstall("Uruchamianie procesu odinstalowania silnika bazy danych...");
 
