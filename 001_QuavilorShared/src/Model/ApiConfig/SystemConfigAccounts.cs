@@ -20,18 +20,17 @@ namespace Quavilor.Shared.Model.ApiConfig
 
         public bool IsValid(out string msg)
         {
-            // Only zero is rejected; negative limits pass these checks.
-            if (MaxAccounts == 0)
+            if (MaxAccounts <= 0)
             {
                 msg = "Ilość kont musi być większa niż 0";
                 return false;
             }
-            if (MaxSessions == 0)
+            if (MaxSessions <= 0)
             {
                 msg = "Ilość sesji per konto musi być większa niż 0";
                 return false;
             }
-            if (MaxActiveSessions == 0)
+            if (MaxActiveSessions <= 0)
             {
                 msg = "Maksymalna ilość aktywnych sesji musi być większa niż 0";
                 return false;
