@@ -176,7 +176,11 @@ namespace DalbeRex.Tool.Helpers
                 sizeRequest.Method = WebRequestMethods.Ftp.GetFileSize;
                 // The size comes from a separate SIZE request and serves only as the total in
                 // progress reports.
-                var size = sizeRequest.GetResponse().ContentLength;
+                long size;
+                using (var sizeResponse = sizeRequest.GetResponse())
+                {
+                    size = sizeResponse.ContentLength;
+                }
 
                 var request = getFtpWebRequest(ftpSourceFilePath, usePassive, keepAlive);
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
@@ -224,8 +228,7 @@ namespace DalbeRex.Tool.Helpers
             {
                 File.Delete(fileFullPath);
             }
-            string fileName = Path.GetFileName(fileFullPath);
-            string extractDir = fileFullPath.Replace(fileName, string.Empty);
+            string extractDir = Path.GetDirectoryName(fileFullPath);
 
             if (!Directory.Exists(extractDir))
             {
@@ -249,7 +252,11 @@ namespace DalbeRex.Tool.Helpers
             {
                 var sizeRequest = getFtpWebRequest(ftpSourceFilePath, usePassive, keepAlive);
                 sizeRequest.Method = WebRequestMethods.Ftp.GetFileSize;
-                var size = sizeRequest.GetResponse().ContentLength;
+                long size;
+                using (var sizeResponse = sizeRequest.GetResponse())
+                {
+                    size = sizeResponse.ContentLength;
+                }
 
                 var request = getFtpWebRequest(ftpSourceFilePath, usePassive, keepAlive);
                 request.Method = WebRequestMethods.Ftp.DownloadFile;

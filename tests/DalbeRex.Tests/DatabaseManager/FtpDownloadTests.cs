@@ -23,6 +23,7 @@ namespace DalbeRex.Tests.DatabaseManager
             File.Delete(archivePath);
             using (var archive = ZipFile.Open(archivePath, ZipArchiveMode.Create))
             {
+                archive.CreateEntry("x64/Setup/");
                 foreach (var name in new[] { "setup.exe", "x64/Setup/sqlsetup.dll", "resources/1033/setup.rll" })
                 {
                     using (var writer = new StreamWriter(archive.CreateEntry(name).Open()))
