@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using DalbeRex.Tool.Views.DatabaseManager;
 using DalbeRex.Tool.Views.DatabaseManager.Logic;
@@ -23,23 +24,24 @@ namespace DalbeRex.Tests.DatabaseManager
         }
 
         [Fact]
-        public void InstallRunsSetupAndLeavesTheInstanceInstalled()
+        public void InstallDownloadsAndRunsSetupStaysBusyAndLeavesTheInstanceInstalled()
         {
             SqlInstanceFixture.RunSetup(DbManagerLogic.GenerateUninstallIni(SqlServerVersions.Version2017));
             var setupPath = DbManagerLogic.GetSqlLocalSetupExePath(SqlServerVersions.Version2017);
-            Directory.CreateDirectory(Path.GetDirectoryName(setupPath));
-            File.Copy(Path.Combine(SqlInstanceFixture.StubsPath, "SqlSetup", "bin", "Debug", "net48", "setup.exe"), setupPath, true);
+            File.Delete(setupPath);
             try
             {
                 var view = new TestDatabaseManagerView();
-                new PresenterDatabaseManager(view);
+                var presenter = new PresenterDatabaseManager(view);
                 view.Load();
                 Assert.Contains("Manager instancji silnika bazy danych (nie zainstalowany)", view.Captions);
 
                 view.Request(DbManagerAction.Install);
                 WaitFor(() => view.InstallConsoleText.Contains("Setup completed."));
+                Assert.Contains("Pobieranie ukończone", view.Captions);
                 Assert.Equal(DbManagerTab.InstallTab, view.CurrentTab);
                 Assert.Contains("Msg: SQL Server 2017 setup (stand-in): Install NORTEZO", view.InstallConsoleText);
+                Assert.True((bool)typeof(PresenterDatabaseManager).GetField("_isWorking", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(presenter));
                 Assert.True(DbManagerLogic.IsSqlServerInstalled(SqlServerVersions.Version2017));
                 WaitFor(() => !File.Exists(DbManagerLogic.GetIniTempFilePath(SqlServerVersions.Version2017)));
                 Assert.False(File.Exists(DbManagerLogic.GetIniTempFilePath(SqlServerVersions.Version2017)));
@@ -47,6 +49,28 @@ namespace DalbeRex.Tests.DatabaseManager
             finally
             {
                 SqlInstanceFixture.RunSetup(DbManagerLogic.GenerateUninstallIni(SqlServerVersions.Version2017));
+                File.Delete(setupPath);
+            }
+        }
+
+        [Fact]
+        public void InstallReadsASetupThatFillsItsErrorStreamBeforeItsOutputEnds()
+        {
+            SqlInstanceFixture.RunSetup(DbManagerLogic.GenerateUninstallIni(SqlServerVersions.Version2017));
+            var setupPath = DbManagerLogic.GetSqlLocalSetupExePath(SqlServerVersions.Version2017);
+            Directory.CreateDirectory(Path.GetDirectoryName(setupPath));
+            File.WriteAllText(setupPath, "#!/bin/sh\necho start\nhead -c 200000 /dev/zero | tr '\\000' e | fold -w 100 >&2\necho end\n");
+            Process.Start("chmod", $"+x \"{setupPath.Replace('\\', '/')}\"").WaitForExit();
+            try
+            {
+                var view = new TestDatabaseManagerView();
+                new PresenterDatabaseManager(view);
+                view.Request(DbManagerAction.Install);
+                WaitFor(() => view.InstallConsoleText.Contains("Error: eeee"));
+                Assert.Contains("Msg: start" + Environment.NewLine + "Msg: end" + Environment.NewLine + "Error: eeee", view.InstallConsoleText);
+            }
+            finally
+            {
                 File.Delete(setupPath);
             }
         }

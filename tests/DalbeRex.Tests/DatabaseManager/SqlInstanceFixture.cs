@@ -11,7 +11,7 @@ namespace DalbeRex.Tests.DatabaseManager
     /// </summary>
     public class SqlInstanceFixture : IDisposable
     {
-        public const string SaPassword = "CHANGE_ME_SA_PASSWORD";
+        public static readonly string SaPassword = System.Configuration.ConfigurationManager.AppSettings["SqlSaPassword"];
 
         public static readonly string StubsPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs"));
 

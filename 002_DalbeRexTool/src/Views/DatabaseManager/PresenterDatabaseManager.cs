@@ -19,7 +19,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager
         private IViewDatabaseManager _view;
         private CancellationTokenSource _currentCts;
 
-        private readonly string _saPwd = "CHANGE_ME_SA_PASSWORD";
+        private readonly string _saPwd = System.Configuration.ConfigurationManager.AppSettings["SqlSaPassword"];
         private readonly SqlServerVersions _dbVersion = SqlServerVersions.Version2017;
 
         public PresenterDatabaseManager(IViewDatabaseManager view)
@@ -155,6 +155,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager
                     bool result = ftp.DownloadZipAndExtractToPath(_currentCts.Token,
                         DbManagerLogic.GetSqlFtpSetupZipPath(_dbVersion),
                         DbManagerLogic.GetSqlLocalSetupExtractPath(_dbVersion), Options.FtpPassiveMode, Options.FtpKeepAlive);
+                    _isWorking = false;
 
                     if (!result)
                     {
@@ -165,7 +166,6 @@ namespace DalbeRex.Tool.Views.DatabaseManager
                         _view.SetTabInfoDownload(true, 100, captDownload, "Pobieranie ukończone");
                         methodOnFinish();
                     }
-                    _isWorking = false;
                 }
                 , _currentCts.Token);
         }
@@ -196,6 +196,9 @@ namespace DalbeRex.Tool.Views.DatabaseManager
                 }
             };
             proc.Start();
+            // The error stream is read alongside the output, so a full error pipe cannot stop
+            // the process while its output is read.
+            Task<string> errorText = proc.StandardError.ReadToEndAsync();
 
             while (!proc.StandardOutput.EndOfStream)
             {
@@ -208,9 +211,10 @@ namespace DalbeRex.Tool.Views.DatabaseManager
                 output += line;
             }
 
-            while (!proc.StandardError.EndOfStream)
+            StringReader error = new StringReader(errorText.Result);
+            while (error.Peek() != -1)
             {
-                string line = proc.StandardError.ReadLine();
+                string line = error.ReadLine();
                 if (String.IsNullOrEmpty(line))
                 {
                     continue;
@@ -221,6 +225,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager
             
             proc.WaitForExit();
             exitCode = proc.ExitCode;
+            proc.Dispose();
 
             return output;
         }
