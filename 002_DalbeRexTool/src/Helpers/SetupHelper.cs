@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using Quavilor.Shared;
 using Quavilor.Shared.Apps.Tools;
@@ -25,11 +26,19 @@ namespace DalbeRex.Tool.Helpers
                     var taskCompletion = new TaskCompletionSource<bool>();
                     var result = false;
                     // Runs on a thread-pool thread, so its awaits resume without the caller's
-                    // synchronization context while the caller waits below.
+                    // synchronization context while the caller waits below. A failure of the read
+                    // is handed to the waiting caller.
                     Task.Factory.StartNew(async () =>
                     {
-                        result = await ReadSetupAsync();
-                        taskCompletion.SetResult(result);
+                        try
+                        {
+                            result = await ReadSetupAsync();
+                            taskCompletion.SetResult(result);
+                        }
+                        catch (Exception ex)
+                        {
+                            taskCompletion.SetException(ex);
+                        }
                     });
                     taskCompletion.Task.Wait();
                     if (!result)

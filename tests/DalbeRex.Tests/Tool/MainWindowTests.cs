@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DalbeRex.Tool.Helpers;
@@ -39,6 +41,25 @@ namespace DalbeRex.Tests.Tool
             finally
             {
                 SetupHelper.Setup.InstalledDistros.Infos.Clear();
+                await SetupHelper.WriteSetupAsync();
+            }
+        }
+
+        [Fact]
+        public async Task UnreadableSettingsEndInAnErrorInsteadOfAHang()
+        {
+            var cache = typeof(SetupHelper).GetField("_dto", BindingFlags.NonPublic | BindingFlags.Static);
+            var setup = cache.GetValue(null);
+            File.WriteAllText(Path.Combine(PathProvider.RootPath, "2.opt"), "{ \"InstalledDistros\": ");
+            cache.SetValue(null, null);
+            try
+            {
+                var read = Task.Run(() => SetupHelper.Setup);
+                Assert.Throws<AggregateException>(() => read.Wait(TimeSpan.FromSeconds(10)));
+            }
+            finally
+            {
+                cache.SetValue(null, setup);
                 await SetupHelper.WriteSetupAsync();
             }
         }
