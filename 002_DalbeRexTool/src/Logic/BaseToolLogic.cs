@@ -65,10 +65,10 @@ namespace DalbeRex.Tool.Logic
             switch (optVbom)
             {
                 case VbomOptionEnum.Enable:
-                    accessVbom = false;
+                    accessVbom = true;
                     break;
                 case VbomOptionEnum.Disable:
-                    accessVbom = true;
+                    accessVbom = false;
                     break;
                 case VbomOptionEnum.DoNothing:
                     break;
@@ -86,10 +86,10 @@ namespace DalbeRex.Tool.Logic
                     macroWarnings = VbaMacroWarnings.Low;
                     break;
                 case MacroWarningOptionEnum.NoWarnings:
-                    macroWarnings = VbaMacroWarnings.High;
+                    macroWarnings = VbaMacroWarnings.Nw;
                     break;
                 case MacroWarningOptionEnum.BlockAll:
-                    macroWarnings = VbaMacroWarnings.Nw;
+                    macroWarnings = VbaMacroWarnings.High;
                     break;
                 case MacroWarningOptionEnum.DoNothing:
                     break;

@@ -1,5 +1,8 @@
 using System.IO;
 using Microsoft.Win32;
+using DalbeRex.Tool.Helpers;
+using DalbeRex.Tool.Views;
+using Quavilor.Shared.Apps.Configuration;
 using Quavilor.Shared.Apps.Win.Tools;
 using Quavilor.Shared.Apps.Win.Tools.TrustCenter;
 using Xunit;
@@ -57,6 +60,32 @@ namespace DalbeRex.Tests.Apps
             }
             finally
             {
+                Registry.CurrentUser.DeleteSubKeyTree(SecurityKeyPath, false);
+            }
+        }
+
+        [Theory]
+        [InlineData(VbomOptionEnum.Enable, MacroWarningOptionEnum.BlockAll, 1, 4)]
+        [InlineData(VbomOptionEnum.Disable, MacroWarningOptionEnum.NoWarnings, 0, 1)]
+        public void ConfiguredTrustOptionsAreWrittenAsConfigured(VbomOptionEnum vbom, MacroWarningOptionEnum macroWarnings, int accessVbom, int vbaWarnings)
+        {
+            ToolRuntime.Start();
+            var configuration = typeof(ConfigurationHelper).GetProperty("Configuration");
+            var saved = configuration.GetValue(null);
+            configuration.SetValue(null, new DtoConfigTool { VbomOption = vbom, MacroWarningOption = macroWarnings });
+            Registry.CurrentUser.DeleteSubKeyTree(SecurityKeyPath, false);
+            try
+            {
+                Assert.True(TrustCenterHelper.TrySetMacrosTrustSettings(new MainLogic().GetVbaMacrosTrustSettings(), new ExcelApplication()));
+                using (var key = Registry.CurrentUser.OpenSubKey(SecurityKeyPath))
+                {
+                    Assert.Equal(accessVbom, key.GetValue("AccessVBOM"));
+                    Assert.Equal(vbaWarnings, key.GetValue("VBAWarnings"));
+                }
+            }
+            finally
+            {
+                configuration.SetValue(null, saved);
                 Registry.CurrentUser.DeleteSubKeyTree(SecurityKeyPath, false);
             }
         }

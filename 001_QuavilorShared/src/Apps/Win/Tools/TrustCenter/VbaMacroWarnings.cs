@@ -1,13 +1,14 @@
 namespace Quavilor.Shared.Apps.Win.Tools.TrustCenter
 {
     /// <summary>
-    /// Numbered as Excel's VBAWarnings value.
+    /// Numbered as Excel's VBAWarnings value: Nw runs every macro with no warning, Low disables
+    /// macros with a notification, Vh runs only signed ones and High disables all.
     /// </summary>
     public enum VbaMacroWarnings : int
     {
-        Low = 1,
-        High = 2,
+        Nw = 1,
+        Low = 2,
         Vh = 3,
-        Nw = 4
+        High = 4
     }
 }
