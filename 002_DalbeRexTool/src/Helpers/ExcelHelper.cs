@@ -56,8 +56,11 @@ namespace DalbeRex.Tool.Helpers
             }
             catch (Exception ex)
             {
-                // On failure, every out value is set to an empty or false default, and the cause
-                // is kept in LastException for the caller.
+                // On failure, an Excel instance that was already created is killed, every out
+                // value is set to an empty or false default, and the cause is kept in
+                // LastException for the caller.
+                if (hwnd != 0)
+                    TryKillProcessByMainWindowHwnd(hwnd);
                 LastException = ex;
                 Version = string.Empty;
                 ExcelDirPath = string.Empty;
@@ -377,6 +380,7 @@ namespace DalbeRex.Tool.Helpers
                     if (cella1 != null) { Marshal.ReleaseComObject(cella1); }
                     if (ws1 != null) { Marshal.ReleaseComObject(ws1); }
                     if (wss != null) { Marshal.ReleaseComObject(wss); }
+                    if (wb != null) { Marshal.ReleaseComObject(wb); }
                     if (wbs != null) { Marshal.ReleaseComObject(wbs); }
 
                     wbs = null;
@@ -395,6 +399,10 @@ namespace DalbeRex.Tool.Helpers
                     log.LogMsg($"Wyjątek testowania referencji: {ex.Message}");
                 else
                     Dialogs.MsgError(ex);
+
+                // The test workbook is closed unsaved, so it does not stay open in the hidden
+                // Excel.
+                if (wb != null) { wb.Close(false); Marshal.ReleaseComObject(wb); }
 
                 rv.Success = false;
                 rv.Msg += System.Environment.NewLine + "Exception: " + ex.Message;
@@ -444,8 +452,6 @@ namespace DalbeRex.Tool.Helpers
                     Marshal.ReleaseComObject(app);
                     app = null;
                 }
-
-                rv.Success = true;
             }
             catch (Exception ex)
             {

@@ -37,6 +37,7 @@ namespace DalbeRex.Tool.Logic
             _logControl.LogMsg("Instalowanie dodatku " + addInName);
             var exe = new Process { StartInfo = new ProcessStartInfo { FileName = exePath } };
             exe.Start();
+            exe.Dispose();
             Thread.Sleep(5000);
 
             int interval = 1;
@@ -119,15 +120,15 @@ namespace DalbeRex.Tool.Logic
                             string pathQuavilorDistVer64 = Path.Combine(currentDistroInstallPath, "version64.txt");
                             // 32-bit keeps DalbeRex.dll/.tlb and removes the 64-bit files. 64-bit
                             // removes the 32-bit files and moves the 64-bit binaries onto the
-                            // plain names. A second run on 64-bit throws in File.Move because the
-                            // 64-bit sources are already gone.
+                            // plain names; a second run, whose 64-bit sources are already moved,
+                            // keeps the files in place.
                             if (!in64)
                             {
                                 File.Delete(pathQuavilorDist64);
                                 File.Delete(pathQuavilorDistTlb64);
                                 File.Delete(pathQuavilorDistVer64);
                             }
-                            else
+                            else if (File.Exists(pathQuavilorDist64))
                             {
                                 File.Delete(pathQuavilorDist);
                                 File.Delete(pathQuavilorDistTlb);

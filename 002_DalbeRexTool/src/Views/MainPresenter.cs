@@ -363,7 +363,7 @@ Czy chcesz przerwać instalację?";
 
                     _view.ShowView(InstallView.Log);
                     // Quiet validation is switched on only around registration. It is switched off
-                    // again after a successful registration.
+                    // again after registration, and in the finally block when it fails.
                     Program.Logic.RuntimeInfo.IsQuietValidation = true;
                     var registrator = new Registrator(_view.LogControl, this._bl);
                     result = await registrator.RegisterAsync(this._view.WithAdmin);
@@ -418,6 +418,7 @@ Czy chcesz przerwać instalację?";
                 }
                 finally
                 {
+                    Program.Logic.RuntimeInfo.IsQuietValidation = false;
                     this.IsWorking = false;
                     this.setInitialState();
                     _view.ShowView(View.MainMenu);
@@ -440,8 +441,10 @@ Czy chcesz przerwać instalację?";
                     Dialogs.MsgInfo("Nie można uruchomić procesu, ponieważ plik nie istnieje: " + fullPath + Environment.NewLine +
                         Environment.NewLine + "Uruchom aplikację ręcznie.");
                 }
-
-                System.Diagnostics.Process.Start(fullPath);
+                else
+                {
+                    System.Diagnostics.Process.Start(fullPath);
+                }
             }
 
             this.IsWorking = false;
@@ -512,7 +515,7 @@ Czy chcesz przerwać instalację?";
             _view.LogControl.ClearLog();
             _view.ShowView(View.Install);
             _view.ShowView(InstallView.Progress);
-
+            this.IsWorking = true;
 
             Task.Factory.StartNew(() =>
             {
@@ -520,7 +523,6 @@ Czy chcesz przerwać instalację?";
                 Task.Delay(500);
                 try
                 {
-                    this.IsWorking = true;
                     _view.ShowView(InstallView.Log);
                     var result = RegistryHelper.ClearRegistryEntries(withAdmin, _view.LogControl);
                     // False means some entries could not be removed because access was denied. The

@@ -450,13 +450,15 @@ namespace DalbeRex.Tool.Views.DatabaseManager
 
         /// <summary>
         /// Until CloseWindow has set _canQuit, a close request raises the Quit action and returns
-        /// without running the base closing logic.
+        /// without running the base closing logic; the close is cancelled unless the presenter
+        /// called CloseWindow.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
             if (!_canQuit)
             {
                 fireRequestAction(DbManagerAction.Quit);
+                e.Cancel = !_canQuit;
                 return;
             }
             base.OnClosing(e);
