@@ -32,9 +32,8 @@ namespace DalbeRex.Tool
 
                     var clickonceInfo = ClickonceApp.GetClickonceInfo(assembly);
                     Logic = Quavilor.Shared.Apps.Win.QuavilorWinLogicProvider.Init(clickonceInfo, ToolUpdateService.Create(clickonceInfo));
-                    // The object cast compares by reference, skipping any overloaded equality
-                    // operator; no window opens when Init yields nothing.
-                    if ((object)Logic == null) return;
+                    // No window opens when Init yields nothing.
+                    if (Logic == null) return;
                     Application.Run(new MainForm());
                     // Released only after Run returns, so the mutex is held for the window's whole
                     // lifetime.

@@ -32,7 +32,7 @@ namespace DalbeRex.Tool.Views
             // The handle is created first, so the presenter's worker tasks marshal their calls to
             // this thread from the start.
             CreateHandle();
-            var instance = new MainPresenter(this);
+            new MainPresenter(this);
         }
 
         private T InvokeGet<T>(Func<T> get)

@@ -387,7 +387,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager
             _createDbScriptRowHeight = this.tableLayoutPanelScriptPath.RowStyles[1].Height;
 
             // The presenter receives this form as its view. The form keeps no reference to it.
-            var instance = new PresenterDatabaseManager(this);
+            new PresenterDatabaseManager(this);
         }
         #endregion
 
