@@ -26,7 +26,7 @@ namespace Quavilor.Shared.Model.ApiConfig
         /// </summary>
         public bool IsValid(out string msg)
         {
-            bool totalError = false;
+            bool hasBackUrl = false;
             if (Urls != null)
             {
                 foreach (var url in Urls)
@@ -35,7 +35,7 @@ namespace Quavilor.Shared.Model.ApiConfig
                     {
                         // Marks that some backend URL was given, even if the same entry then fails
                         // the slash check.
-                        totalError = true;
+                        hasBackUrl = true;
                         if (url.BackUrl.EndsWith("/"))
                         {
                             msg = "'" + url.AppText() + "': wprowadź poprawny url API (backend) - nie może kończyć się znakiem '/'";
@@ -59,7 +59,7 @@ namespace Quavilor.Shared.Model.ApiConfig
             }
 
             // A null or empty Urls list also ends here with an error.
-            if (!totalError)
+            if (!hasBackUrl)
             {
                 msg = "Wprowadź url API (backend) przynajmniej dla jednej z aplikacji";
                 return false;
