@@ -15,7 +15,7 @@ namespace DalbeRex.Tool.Helpers
         /// Type library id. It is written under each interface's TypeLib key and removed from the
         /// TypeLib roots when clearing with withAdmin.
         /// </summary>
-        private const string progId = "3A5E429D-67AB-4269-B76F-3AAC4E75DA09";
+        private const string typeLibId = "3A5E429D-67AB-4269-B76F-3AAC4E75DA09";
         /// <summary>
         /// Set by ClearRegistryEntries. Until then, LogMsg drops every message.
         /// </summary>
@@ -136,9 +136,9 @@ namespace DalbeRex.Tool.Helpers
             if (withAdmin)
             {
                 LogMsg("Czyszczenie informacji o programie...");
-                DeleteFromRegistry(Registry.ClassesRoot, GetSubPath($@"TypeLib", progId));
-                DeleteFromRegistry(Registry.ClassesRoot, GetSubPath($@"WOW6432Node\TypeLib", progId));
-                DeleteFromRegistry(Registry.LocalMachine, GetSubPath($@"SOFTWARE\Microsoft\Office\ClickToRun\REGISTRY\MACHINE\Software\Classes\TypeLib", progId));
+                DeleteFromRegistry(Registry.ClassesRoot, GetSubPath($@"TypeLib", typeLibId));
+                DeleteFromRegistry(Registry.ClassesRoot, GetSubPath($@"WOW6432Node\TypeLib", typeLibId));
+                DeleteFromRegistry(Registry.LocalMachine, GetSubPath($@"SOFTWARE\Microsoft\Office\ClickToRun\REGISTRY\MACHINE\Software\Classes\TypeLib", typeLibId));
             }
             var result = false;
             if (!_someDeleteRecordsFailed)
@@ -201,9 +201,9 @@ namespace DalbeRex.Tool.Helpers
         private static void AddClassEntries(string guid, string assemblyName, string assembyVersion,
             string publicToken, string objName, string fullNameWithNamespace, string codeBasePath)
         {
-            AddClassNode1(Registry.CurrentUser, $@"SOFTWARE\Classes",
+            AddProgIdNode(Registry.CurrentUser, $@"SOFTWARE\Classes",
                 guid, assemblyName, objName, fullNameWithNamespace);
-            AddClassNode2(Registry.CurrentUser, $@"SOFTWARE\Classes\CLSID",
+            AddClsidNode(Registry.CurrentUser, $@"SOFTWARE\Classes\CLSID",
                 guid, assemblyName, assembyVersion, publicToken, objName, fullNameWithNamespace, codeBasePath);
         }
 
@@ -211,7 +211,7 @@ namespace DalbeRex.Tool.Helpers
         /// ProgID node named "&lt;assembly&gt;.&lt;object&gt;". For example, "DalbeRex.QuavilorEmail"
         /// gets default value "DalbeRex.Email.QuavilorEmail" and a CLSID subkey "{B2659133-...}".
         /// </summary>
-        private static void AddClassNode1(RegistryKey key, string nodeName, string guid, string assemblyName, string objName, string fullNameWithNamespace)
+        private static void AddProgIdNode(RegistryKey key, string nodeName, string guid, string assemblyName, string objName, string fullNameWithNamespace)
         {
             string subKeyPath = $"{nodeName}\\{assemblyName}.{objName}";
             AddToRegistry(key, GetSubPath(subKeyPath, string.Empty), string.Empty, fullNameWithNamespace);
@@ -224,7 +224,7 @@ namespace DalbeRex.Tool.Helpers
         /// CLSID node for a class hosted through mscoree.dll. The Class, Assembly, RuntimeVersion
         /// and CodeBase values are repeated under a subkey named after the assembly version.
         /// </summary>
-        private static void AddClassNode2(RegistryKey key, string nodeName, string guid, string assemblyName, string assembyVersion, string publicToken,
+        private static void AddClsidNode(RegistryKey key, string nodeName, string guid, string assemblyName, string assembyVersion, string publicToken,
             string objName, string fullNameWithNamespace, string codeBasePath)
         {
             string subKeyPath = GetSubPath(nodeName, guid);
@@ -264,7 +264,7 @@ namespace DalbeRex.Tool.Helpers
             AddToRegistry(key, GetSubPath(nodeName, guid), string.Empty, interfaceName);
             // GetSubPath uppercases the guid, so all four lines target the same key.
             AddToRegistry(key, $@"{GetSubPath(nodeName, guid)}\ProxyStubClsid32", string.Empty, "{00020420-0000-0000-C000-000000000046}");
-            AddToRegistry(key, $@"{GetSubPath(nodeName, guid)}\TypeLib", string.Empty, $@"{{{progId}}}");
+            AddToRegistry(key, $@"{GetSubPath(nodeName, guid)}\TypeLib", string.Empty, $@"{{{typeLibId}}}");
             AddToRegistry(key, $@"{GetSubPath(nodeName, guid)}\TypeLib", @"Version", "1.0");
         }
 
@@ -297,7 +297,7 @@ namespace DalbeRex.Tool.Helpers
         }
 
         /// <summary>
-        /// The ProgID key is assemblyName joined to the object name, as built in AddClassNode1. It
+        /// The ProgID key is assemblyName joined to the object name, as built in AddProgIdNode. It
         /// has no guid, so GetSubPath returns that path unchanged.
         /// </summary>
         private static void ClearClassEntries(string guid, string assemblyName, string fullObjectName, bool withAdmin)

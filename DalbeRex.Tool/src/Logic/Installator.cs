@@ -91,9 +91,9 @@ namespace DalbeRex.Tool.Logic
                     {
                         case ApplicationEnum.QuavilorComDll:
                             bool in64;
-                            string _1, __1;
+                            string regAsmPath, excelDirPath;
                             // Only the bitness result is used.
-                            if (!_systemRequirements.Check(out in64, out _1, out __1))
+                            if (!_systemRequirements.Check(out in64, out regAsmPath, out excelDirPath))
                             {
                                 Error = "Nie można sprawdzić wymagań systemowych";
                                 return false;

@@ -251,12 +251,12 @@ namespace DalbeRex.Tool.Logic
                 }
                 //wyrejestruj
                 log("Wyrejestrowanie zestawu:");
-                List<string> list1 = new List<string>
+                List<string> copiedDlls = new List<string>
                 {
                     _dllAxInteropWmp,
                     _dllInteropWmp
                 };
-                RegAsmHelper.UnregisterAssemblies(regAsmPath, dllPath, excelDirPath, list1, _logControl);
+                RegAsmHelper.UnregisterAssemblies(regAsmPath, dllPath, excelDirPath, copiedDlls, _logControl);
                 shortPause();
                 //usuń pliki
                 log("Usuwanie zasobów:");

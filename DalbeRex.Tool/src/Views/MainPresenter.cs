@@ -101,7 +101,7 @@ namespace DalbeRex.Tool.Views
 
 
         /// <summary>
-        /// GetFactoryMode returns -1 when no mode is stored. 0 selects admin and 1 selects user.
+        /// GetFactoryMode returns -1 when no mode is stored. GPO selects admin and User selects user.
         /// Any other value leaves WithAdmin and FactoryModeText unchanged.
         /// </summary>
         private void GuardFactoryMode()
@@ -109,7 +109,7 @@ namespace DalbeRex.Tool.Views
             var factoryMode = RegistryHelper.GetFactoryMode();
             if (factoryMode != -1)
             {
-                var isAdmin = factoryMode == 0;
+                var isAdmin = factoryMode == FactoryMode.GPO;
                 if (isAdmin)
                 {
                     _view.WithAdmin = true;
@@ -117,7 +117,7 @@ namespace DalbeRex.Tool.Views
                     return;
                 }
 
-                var isUser = factoryMode == 1;
+                var isUser = factoryMode == FactoryMode.User;
                 if (isUser)
                 {
                     _view.WithAdmin = false;
@@ -265,9 +265,9 @@ namespace DalbeRex.Tool.Views
                 // The requirements check runs on the calling thread, before any background work. A
                 // failed check returns to the menu without starting the install.
                 var check = new SystemRequirements(_view.LogControl);
-                bool isOk;
-                string checkResult, error;
-                if (!check.Check(out isOk, out checkResult, out error))
+                bool is64bit;
+                string regAsmPath, excelDirPath;
+                if (!check.Check(out is64bit, out regAsmPath, out excelDirPath))
                 {
                     Task.Delay(1000);
                     this.IsWorking = false;

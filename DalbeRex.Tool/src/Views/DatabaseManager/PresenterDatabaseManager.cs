@@ -117,8 +117,8 @@ namespace DalbeRex.Tool.Views.DatabaseManager
             _view.SetVisibleTab(DbManagerTab.MainTab);
             try
             {
-                string isInstackled = DbManagerLogic.IsSqlServerInstalled(_dbVersion) ? "(zainstalowany)" : "(nie zainstalowany)";
-                _view.SetTabInfoMain($"Manager instancji silnika bazy danych {isInstackled}");
+                string installedText = DbManagerLogic.IsSqlServerInstalled(_dbVersion) ? "(zainstalowany)" : "(nie zainstalowany)";
+                _view.SetTabInfoMain($"Manager instancji silnika bazy danych {installedText}");
             }
             catch (Exception e)
             {

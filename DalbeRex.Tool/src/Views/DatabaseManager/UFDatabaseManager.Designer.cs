@@ -342,7 +342,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager
             this.buttonBeginInstall.TabIndex = 2;
             this.buttonBeginInstall.Text = "Kontynuuj";
             this.buttonBeginInstall.UseVisualStyleBackColor = true;
-            this.buttonBeginInstall.Click += new System.EventHandler(this.button1_Click);
+            this.buttonBeginInstall.Click += new System.EventHandler(this.buttonBeginInstall_Click);
             // 
             // tableLayoutPanelPreinstallTop
             // 

@@ -483,7 +483,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager
         /// Install is requested from this page only after the licence box is ticked. Otherwise the
         /// user gets a message and nothing is raised.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonBeginInstall_Click(object sender, EventArgs e)
         {
             if (!this.LicenseTermsAccepted)
             {

@@ -65,8 +65,8 @@ namespace DalbeRex.Tool.Views.DatabaseManager.Logic
         /// </summary>
         public static SqlServerIniOptions GetDefaultSqlServerIniOptions(SqlServerVersions version)
         {
-            string dmuName = string.Empty;
-            string dnsmName = string.Empty;
+            string domainUserName = string.Empty;
+            string networkServiceName = string.Empty;
             string installationPath = string.Empty;
             string installationPathWow64 = string.Empty;
 
@@ -76,11 +76,11 @@ namespace DalbeRex.Tool.Views.DatabaseManager.Logic
                 {
                     installationPathWow64 = @"C:\Program Files (x86)\Microsoft SQL Server";
                     installationPath = @"C:\Program Files\Microsoft SQL Server";
-                    dmuName = WindowsIdentity.GetCurrent().Name;
+                    domainUserName = WindowsIdentity.GetCurrent().Name;
                     // NetworkService is looked up by SID and translated, so the account name comes
                     // out in the language of the installed Windows.
-                    var dnsm = new SecurityIdentifier(WellKnownSidType.NetworkServiceSid, null);
-                    dnsmName = dnsm.Translate(typeof(NTAccount)).Value;
+                    var networkServiceSid = new SecurityIdentifier(WellKnownSidType.NetworkServiceSid, null);
+                    networkServiceName = networkServiceSid.Translate(typeof(NTAccount)).Value;
                 }
                 else
                 {
@@ -92,7 +92,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager.Logic
                 Dialogs.MsgError(e);
             }
 
-            return new SqlServerIniOptions(dmuName, dnsmName, installationPath, installationPathWow64);
+            return new SqlServerIniOptions(domainUserName, networkServiceName, installationPath, installationPathWow64);
         }
 
         public static string GetLicenseTerms(SqlServerVersions version)

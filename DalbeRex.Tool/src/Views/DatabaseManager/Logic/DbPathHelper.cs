@@ -8,7 +8,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager.Logic
     /// </summary>
     static class DbPathHelper
     {
-        private static string RoamingPath
+        private static string DbManagerPath
         {
             get
             {
@@ -20,7 +20,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager.Logic
         {
             get
             {
-                return RoamingPath + "\\Shared";
+                return DbManagerPath + "\\Shared";
             }
         }
 
@@ -28,7 +28,7 @@ namespace DalbeRex.Tool.Views.DatabaseManager.Logic
         {
             get
             {
-                return RoamingPath + "\\Executables";
+                return DbManagerPath + "\\Executables";
             }
         }
 
